@@ -1,0 +1,50 @@
+using Autodesk.AutoCAD.ApplicationServices;
+using Autodesk.AutoCAD.ApplicationServices.Core;
+using Autodesk.AutoCAD.DatabaseServices;
+using Autodesk.AutoCAD.EditorInput;
+using System;
+using System.Windows.Forms;
+
+namespace Rendarex.SelneLor.Runtime
+{
+    /// <summary>
+    /// Hides the dialog so the user can work in the editor, runs the action, then brings the dialog
+    /// back.
+    /// </summary>
+    public class EditorUserInteractionVoidWrapper<Input>
+    {
+        public delegate void ActionTransaction(params Input[] trParameters);
+        ActionTransaction trAction;
+        System.Windows.Forms.Control Dialog;
+
+        public EditorUserInteractionVoidWrapper(System.Windows.Forms.Control dialog, ActionTransaction action)
+        {
+            this.trAction = action;
+            this.Dialog = dialog;
+        }
+
+        public void Run(params Input[] trParameters)
+        {
+            Document doc = Autodesk.AutoCAD.ApplicationServices.Core.Application.DocumentManager.MdiActiveDocument;
+            Editor ed = doc.Editor;
+            Database db = doc.Database;
+
+            using (EditorUserInteraction eui = ed.StartUserInteraction(Dialog))
+            {
+                // Any exception from the action is swallowed. This ensures the interaction always
+                // ends and the dialog regains focus, but the caller gets no sign of failure.
+                try
+                {
+                    trAction(trParameters);
+                }
+                catch (System.Exception)
+                {
+
+                }
+                eui.End();
+                Dialog.Focus();
+            }
+        }
+
+    }
+}
