@@ -7,7 +7,6 @@ using Autodesk.AutoCAD.Colors;
 using Autodesk.AutoCAD.DatabaseServices;
 using Autodesk.AutoCAD.EditorInput;
 using Autodesk.AutoCAD.Geometry;
-using Autodesk.AutoCAD.Internal;
 using Rendarex.SelneLor.Civil.Control;
 using Rendarex.SelneLor.Civil.Model;
 using Rendarex.SelneLor.Civil.Model.Tables;

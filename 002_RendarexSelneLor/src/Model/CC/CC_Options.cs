@@ -121,7 +121,7 @@ namespace Rendarex.SelneLor.Model.CC
             return angle * arc.Radius;
         }
 
-        private void ExtractFromLineSegment(ref CC_Row row, Point2d p0, Point2d pn)
+        public static void ExtractFromLineSegment<TRow>(ref TRow row, Point2d p0, Point2d pn) where TRow : BasicRow
         {
             // Built from pn to p0 so that the bearing points from the previous vertex to the
             // current one.
