@@ -27,8 +27,6 @@ namespace Autodesk.AutoCAD.DatabaseServices
         internal ObjectId(DBObject target) { Target = target; }
         public static ObjectId Null { get { return new ObjectId(); } }
         public bool IsNull { get { return Target == null; } }
-        public Handle Handle { get { return IsNull ? new Handle() : Target.Handle; } }
-        public override string ToString() { return "(" + Handle + ")"; }
     }
 
     public class ObjectIdCollection
