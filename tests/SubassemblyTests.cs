@@ -66,6 +66,17 @@ namespace Tests
         }
 
         [Fact]
+        public void WithNoTemplateAnExistingProxyIsStillUsed()
+        {
+            Run();
+            File.Delete(Template);
+            var (code, output) = Run();
+            Assert.Equal(0, code);
+            foreach (string call in Calls)
+                Assert.Contains(call + ": A2_C7_2016_CAF_CAJA", output);
+        }
+
+        [Fact]
         public void WithNoProxyAndNoTemplateTheClassFails()
         {
             File.Delete(Template);

@@ -48,9 +48,9 @@ namespace Subassembly
             }
             else
             {
-                // When the dll exists but the template does not, no build runs and the methods are
-                // never loaded.
-                return;
+                // When the dll exists but the template does not, no build runs and the existing dll
+                // is loaded as it is.
+                needCreate = false;
             }
 
             if (needCreate)
@@ -105,7 +105,7 @@ namespace Subassembly
             }
             catch (Exception)
             {
-                return;
+                throw;
             }
         }
 
