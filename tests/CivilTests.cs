@@ -56,7 +56,7 @@ namespace Tests
                 d.Field<ComboBox>("listRumboAzi").SelectedIndex = 1;
                 d.Field<NumericUpDown>("fieldDecimalPoint").Value = 3;
                 d.Field<NumericUpDown>("fieldTextSize").Value = 20;
-                d.Press("btn_InsertarCuadro");
+                Assert.ThrowsAny<System.Exception>(() => d.Press("btn_InsertarCuadro"));
                 tablesBeforeSelection = Harness.Drawn<Table>().Count;
                 d.Press("btn_selPolyline");
                 d.Press("btn_InsertarCuadro");

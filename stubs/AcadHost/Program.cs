@@ -28,6 +28,8 @@ namespace AcadHost
                 Console.Error.WriteLine("uso: AcadHost.exe DIBUJO.txt [COMPLEMENTO.dll ...]");
                 return 2;
             }
+            // As the host does, an error in a dialog's handler is reported and the dialog stays open.
+            System.Windows.Forms.Application.ThreadException += (sender, e) => Console.WriteLine("Error: " + e.Exception.Message);
             foreach (Entity entity in Load(args[0]))
                 Console.WriteLine("Cargado: " + entity.Handle + " " + entity.GetType().Name);
 

@@ -17,9 +17,8 @@ namespace Rendarex.SelneLor.Model
         {
             get
             {
-                // The colour method is ByLayer, so cells follow the layer colour, and index 8 only
-                // comes into play under that method.
-                return Color.FromColorIndex(ColorMethod.ByLayer, 8);//192
+                // Gris: índice 8 de la paleta ACI.
+                return Color.FromColorIndex(ColorMethod.ByAci, 8);
             }
         }
 

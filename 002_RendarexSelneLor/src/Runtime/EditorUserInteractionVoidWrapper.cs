@@ -31,18 +31,17 @@ namespace Rendarex.SelneLor.Runtime
 
             using (EditorUserInteraction eui = ed.StartUserInteraction(Dialog))
             {
-                // Any exception from the action is swallowed. This ensures the interaction always
-                // ends and the dialog regains focus, but the caller gets no sign of failure.
+                // The interaction always ends and the dialog regains focus; an exception from the
+                // action then reaches the caller.
                 try
                 {
                     trAction(trParameters);
                 }
-                catch (System.Exception)
+                finally
                 {
-
+                    eui.End();
+                    Dialog.Focus();
                 }
-                eui.End();
-                Dialog.Focus();
             }
         }
 

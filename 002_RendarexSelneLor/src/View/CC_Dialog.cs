@@ -135,8 +135,8 @@ namespace Rendarex.SelneLor.View
                 }
                 );
 
-                // The wrapper swallows exceptions, so the vertex tagging below still runs when the
-                // table failed or the pick was cancelled.
+                // The vertex tagging below still runs when the pick was cancelled; when the table
+                // fails, the wrapper passes the exception on and nothing is tagged.
                 selPt.Run(CurrentOptions);
 
                 //Etiquetado de vertices
