@@ -54,7 +54,7 @@ namespace Rendarex.SelneLor.Civil.View
 
         private void btn_selAligment_Click(object sender, EventArgs e)
         {
-            var Dialog = new EditorUserInteractionWrapper<object, Autodesk.Civil.DatabaseServices.Alignment>
+            var selAligment = new EditorUserInteractionWrapper<object, Autodesk.Civil.DatabaseServices.Alignment>
                 (this,
                     (data) =>
                     {
@@ -64,11 +64,9 @@ namespace Rendarex.SelneLor.Civil.View
                         if (picker.Entity(new Type[] {typeof (Autodesk.Civil.DatabaseServices.Alignment)},
                             out _ObjectPicked, ""))
                         {
-                            Autodesk.Civil.DatabaseServices.Alignment Aligment;
                             // The picker only accepts Alignment entities, so this cast should not
                             // yield null for a successful pick.
-                            Aligment = _ObjectPicked as Autodesk.Civil.DatabaseServices.Alignment;
-                            return Aligment;
+                            return _ObjectPicked as Autodesk.Civil.DatabaseServices.Alignment;
                         }
 
                         return null;
@@ -77,7 +75,7 @@ namespace Rendarex.SelneLor.Civil.View
 
             // Axi is replaced on every click, and receives null when the pick fails or is
             // cancelled.
-            CurrentOptions.Axi = Dialog.Run();
+            CurrentOptions.Axi = selAligment.Run();
             
         }
 
@@ -90,18 +88,18 @@ namespace Rendarex.SelneLor.Civil.View
             CurrentOptions.NumOfDecimals = (int)ctrl.FieldDecimal.Value;
             CurrentOptions.TextSize      = (int)ctrl.FieldCCSize.Value;
 
-            var dialog = new EditorUserInteractionVoidWrapper<CC_Aligment_Options>
+            var selPt = new EditorUserInteractionVoidWrapper<CC_Aligment_Options>
                 (this, 
                     (data) =>
                     {
                         // data[0] is the CurrentOptions instance passed to Run below.
-                        var OptionsCC = data[0];
+                        var options = data[0];
                         Point3d P;
                         var picker = new Picker(Notices.SelPt_InsCC, false);
 
                         if (picker.Point(out P, ""))
                         {
-                            var cc_aligment = new Table_CC_Aligment(OptionsCC);
+                            var cc_aligment = new Table_CC_Aligment(options);
                             cc_aligment.Draw(P);
                         }
 
@@ -110,7 +108,7 @@ namespace Rendarex.SelneLor.Civil.View
                     }
                 );
 
-            dialog.Run(CurrentOptions);
+            selPt.Run(CurrentOptions);
 
         }
 

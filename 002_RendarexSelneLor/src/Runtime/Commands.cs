@@ -13,7 +13,7 @@ namespace Rendarex.SelneLor.Runtime
         [CommandMethod(CMD_Constants.CMD_CCPOL_MEX)]
         public static void CCMEX()
         {
-            new CC_Langle();
+            new CC_Language();
             Application.ShowModalDialog(new CC_Dialog(new CCSelectionOptions()));
         }
     }

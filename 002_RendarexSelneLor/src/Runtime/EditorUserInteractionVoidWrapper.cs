@@ -27,7 +27,6 @@ namespace Rendarex.SelneLor.Runtime
         {
             Document doc = Autodesk.AutoCAD.ApplicationServices.Core.Application.DocumentManager.MdiActiveDocument;
             Editor ed = doc.Editor;
-            Database db = doc.Database;
 
             using (EditorUserInteraction eui = ed.StartUserInteraction(Dialog))
             {

@@ -4,9 +4,9 @@ using Rendarex.SelneLor.Resources;
 
 namespace Rendarex.SelneLor.Model.CC
 {
-    public class CC_Langle
+    public class CC_Language
     {
-        public CC_Langle()
+        public CC_Language()
         {
             // With no argument, Mexico is used; every resource class gets the same culture.
             CultureInfo cultura = this.SelectLanguage(ResourceRegion.Mexico);
@@ -16,7 +16,7 @@ namespace Rendarex.SelneLor.Model.CC
             UI_CC_Dialog.Culture = cultura;
         }
 
-        public CC_Langle(ResourceRegion Region)
+        public CC_Language(ResourceRegion Region)
         {
             CultureInfo cultura = this.SelectLanguage(Region);
             Notices.Culture = cultura;
